@@ -16,6 +16,7 @@ public class InappPurchases : MonoBehaviour
 
 	public void Buy(string sku)
 	{
+		Billing.Store.Purchase(sku, publicKey, verification);
 	}
 	
 	void verify()
