@@ -13,9 +13,9 @@ public class DisplaySpeedCS : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// This check uses the raw speed, but the shown value is the speed times the multiplier;
-		// with the default of 2.0, a raw 200 shows as 400MPH.
-		if(ParentIMove.speed >380)
+		// The cap applies to the shown value, the speed times the multiplier; with the default of
+		// 2.0, a raw 200 shows as 380MPH.
+		if(ParentIMove.speed*Mutiplier >380)
 		{
             MyText.text ="380MPH";
 		}

@@ -18,14 +18,14 @@ public class DustIntensityManager : MonoBehaviour {
 	
 	void Update () 
 	{
-		// Capped at 2. Below 100 the size is speed / 25, so 50 gives 2 / 1 = 2 / 2... for example
-		// 50 gives 2 and 25 gives 1; 100 and above give 2, matching the scale at the cap.
+		// Capped at 2. Up to 100 the size is speed / 50, so 50 gives 1 and 100 gives 2, matching
+		// the cap above it.
 		if (PlayerHomove.speed > 100) {
 			PS.startSize = 2;
 
 		} else {
 
-			PS.startSize = PlayerHomove.speed / 25;
+			PS.startSize = PlayerHomove.speed / 50;
 		}
 
 

@@ -67,6 +67,7 @@ public class Game_Manager_CS : MonoBehaviour {
 			ShowPlayScreenObjects ();
 			// Resets the cash earned in this run every time the scene starts.
 			PlayerPrefs.SetInt ("CURRENT_CASH", 0); 
+			RocketManager ();
 			rocketBTN = GameObject.FindGameObjectWithTag ("RocketLauncher"); 
 			Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
 	} 
