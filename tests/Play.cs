@@ -23,7 +23,6 @@ static class Play
 		Advertisement.Result = ShowResult.Finished;
 		Billing.Store.SetPaid(false);
 		Host.QuitRequested = false;
-		Host.Errors = 0;
 		Output = new StringWriter();
 		Console.SetOut(Output);
 		Scenes.Register();

@@ -5,11 +5,7 @@ using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
-	public class Reward : EventArgs
-	{
-		public string Type;
-		public double Amount;
-	}
+	public class Reward : EventArgs { }
 
 	public class RewardBasedVideoAd
 	{
@@ -31,7 +27,7 @@ namespace GoogleMobileAds.Api
 			Host.Post(() =>
 			{
 				OnAdStarted?.Invoke(this, EventArgs.Empty);
-				OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
+				OnAdRewarded?.Invoke(this, new Reward());
 			});
 		}
 	}

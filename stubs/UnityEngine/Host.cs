@@ -25,8 +25,6 @@ namespace UnityEngine
 
 		/// <summary>Set by Application.Quit.</summary>
 		public static bool QuitRequested;
-		/// <summary>How many exceptions the scripts have thrown.</summary>
-		public static int Errors;
 
 		public static void Register(string scene, Action build) => builders[scene] = build;
 
@@ -180,6 +178,7 @@ namespace UnityEngine
 
 		static readonly MethodInfo Clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
+		/// <summary>Wakes or stops the scripts of an object and its children as they now stand.</summary>
 		internal static void Enliven(GameObject go)
 		{
 			foreach (var g in Subtree(go))
@@ -205,7 +204,6 @@ namespace UnityEngine
 			catch (Exception e)
 			{
 				if (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-				Errors++;
 				Console.WriteLine(e.GetType().Name + ": " + e.Message + " (in " + where + ")");
 			}
 		}

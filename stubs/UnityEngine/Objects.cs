@@ -60,8 +60,7 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			self = value;
-			foreach (var g in Host.Subtree(this))
-				foreach (var m in g.components.OfType<MonoBehaviour>().ToArray()) Host.Refresh(m);
+			Host.Enliven(this);
 		}
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();

@@ -36,7 +36,7 @@ namespace UnityEngine
 		public ContactPoint[] contacts;
 	}
 
-	public enum WrapMode { Default, Once, Loop }
+	public enum WrapMode { Once, Loop }
 
 	public class AnimationState
 	{
