@@ -59,7 +59,6 @@ public static class Scenes
 		menu.MainObjects = Make("MainObjects");
 		menu.ShopObjects = Make("ShopObjects");
 		menu.QuitObjects = Make("QuitObjects");
-		menu.GiftBtn = Make("GiftButton", menu.MainObjects);
 		menu.SoundButtonImage = Make("SoundButton", menu.MainObjects).AddComponent<Image>();
 		menu.SoundOnSprite = new Sprite("SoundOn");
 		menu.SoundOffSprite = new Sprite("SoundOff");
@@ -115,10 +114,9 @@ public static class Scenes
 		levels.LoadingText = Label("LoadingText", levels.LoadingObjects);
 		levels.TutorailExtraBck = Make("TutorialExtraBack", null, false);
 		levels.TutorailExtraText = Label("TutorialExtraText", null, "First, a practice race", false).gameObject;
-		levels.TempTex = new Texture();
 	}
 
-	/// <summary>The race: a looped path of 360 points, 5.2 units apart, with the lap counter at point 0.</summary>
+	/// <summary>The race: a looped path of 360 points, 5.2 units apart, with the lap counter at point 3.</summary>
 	static void Race(bool tutorial)
 	{
 		AdMob();
@@ -161,6 +159,8 @@ public static class Scenes
 		cube.RightTurnPoint2 = 90;
 		cube.LeftTurnPoint1 = 200;
 		cube.LeftTurnPoint2 = 230;
+		walker.Events.Add((60, cube.gameObject, "ShowSkidMarks"));
+		walker.Events.Add((200, cube.gameObject, "ShowSkidMarks"));
 		cube.TurningSkidMarks = Make("TurningSkidMarks", car);
 		cube.TurningSkidMarksSound = Make("TurningSkidSound", cube.gameObject);
 		cube.TurningSkidMarksSound.AddComponent<AudioSource>();
@@ -168,22 +168,18 @@ public static class Scenes
 		cube.TurningSkidMarksSound2.AddComponent<AudioSource>();
 		var camera = Make("MainCamera", cube.gameObject, true, "MainCamera");
 		camera.transform.localPosition = new Vector3(0, 6, -14);
-		camera.AddComponent<Camera>();
 		camera.AddComponent<Animation>();
 		var cameraAnimation = camera.AddComponent<MainCamAnimationPlayerCS>();
 		cameraAnimation.GetReadyAudio = Make("GetReadyAudio", camera, false);
 		cameraAnimation.LetsStartAudio = Make("LetsStartAudio", camera, false);
 		var crashCamera = Make("CrashCamera");
-		crashCamera.AddComponent<Camera>();
 		crashCamera.AddComponent<CrashCameraManagerCS>().Position = new Vector3(20, 15, -20);
 
 		// Screens.
 		var game = Make("GameManager").AddComponent<Game_Manager_CS>();
 		cameraAnimation.GMCS = game;
 		game.player = car;
-		game.vehicle1 = car;
 		game.pCarAiCS = driver;
-		game.explosion = Prefab("Explosion");
 		game.boostParticlesRed = Make("BoostParticlesRed", car);
 		var play = game.PlayScreenObjects = Make("PlayScreenObjects");
 		game.PauseScreenObjects = Make("PauseScreenObjects", null, false);
@@ -193,7 +189,6 @@ public static class Scenes
 		game.LevelFailedObjects = Make("LevelFailedObjects", null, false);
 		game.ReviveObjects = Make("ReviveObjects", null, false);
 		var reviveTime = Make("ReviveTimeImage", game.ReviveObjects).AddComponent<ReviveCancelManagerCS>();
-		reviveTime.gameObject.AddComponent<Image>();
 		reviveTime.RevInappDialog = Make("RevInappDialog", game.ReviveObjects);
 		reviveTime.RevInappDialog.AddComponent<InappPurchases_Multiple>();
 		game.InAppObjects = Make("InAppObjects", null, false);
@@ -230,7 +225,6 @@ public static class Scenes
 		beepManager.MyAudio = beep.AddComponent<AudioSource>();
 
 		var collisions = car.AddComponent<CollisionDetectorCS>();
-		collisions.ParentMover = walker;
 		collisions.ParentFollower = follower;
 		collisions.CrashCamera = crashCamera;
 		collisions.GMCS = game;
@@ -241,7 +235,6 @@ public static class Scenes
 		collisions.SmokeTrail3 = Make("SmokeTrail3", car, false);
 		collisions.SmokeTrail4 = Make("SmokeTrail4", car, false);
 		collisions.SmokeTrail5 = Make("SmokeTrail5", car, false);
-		collisions.MainCamera = camera.transform;
 		collisions.LowHealthBeepAudio = beep;
 		collisions.LowHealthAudio = Make("LowHealthAudio", null, false);
 		collisions.CarSkidMarks = Make("CarSkidMarks", car);
@@ -265,6 +258,7 @@ public static class Scenes
 		health.CDCS = collisions;
 
 		var laps = Make("LapCounter").AddComponent<LapCountManagerCS>();
+		laps.transform.position = path.transform.GetChild(3).position;
 		laps.PlayerCar = car.transform;
 		laps.GMCS = game;
 		laps.FinalLap = 3;
@@ -297,10 +291,9 @@ public static class Scenes
 		// Rivals along the track, and a rival's bullet.
 		var suits = new Material[6];
 		for (int i = 0; i < 6; i++) suits[i] = new Material("Suit" + (i + 1));
-		game.opponents = new GameObject[3];
 		for (int i = 0; i < 3; i++)
 		{
-			var rival = game.opponents[i] = Make("Opponent" + (i + 1), null, true, "Opponent");
+			var rival = Make("Opponent" + (i + 1), null, true, "Opponent");
 			rival.transform.position = path.transform.GetChild(40 + 60 * i).position;
 			rival.AddComponent<BoxCollider>();
 			rival.AddComponent<SkinnedMeshRenderer>();

@@ -441,7 +441,7 @@ public class Game_Manager_CS : MonoBehaviour {
 	
 	public void LoadLevelSelectionScene() 
 	{
-		LoadLevelAsyn ("Menu"); 
+		LoadLevelAsyn ("LevelSelection"); 
 	}
 	
 	public void LoadMenuScene() 

@@ -3,7 +3,7 @@ using Xunit;
 public class BillingTests
 {
 	[Fact]
-	public void PurchaseGrantsNothingUntilPaidThenVerificationStopsAds()
+	public void UnpaidPurchaseGrantsNothingAndAPaidOneSetsCanShowAds()
 	{
 		Play.Start("Menu");
 		Play.Run("wait 0.1", "click MenuManager Buy remove_ads");

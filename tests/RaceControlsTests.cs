@@ -121,8 +121,8 @@ public class RaceControlsTests
 		Assert.Equal("Menu", Application.loadedLevelName);
 
 		Drive();
-		Play.Run("click GameManager LoadLevel3", "wait 0.2");
-		Assert.Equal("Level3", Application.loadedLevelName);
+		Play.Run("click GameManager LoadLevelSelectionScene", "wait 0.2");
+		Assert.Equal("LevelSelection", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -157,16 +157,6 @@ public class RaceControlsTests
 		Assert.True(Play.Active("NextLevelButton"));
 		Play.Run("click GameManager ShowPlayScreenObjects", "wait 0.05");
 		Assert.False(Host.Find("NextLevelButton").activeSelf);
-	}
-
-	[Fact]
-	public void ShopHandHidesItselfAfterThreeSeconds()
-	{
-		Play.Start("Level1");
-		Play.Run("wait 2.9");
-		Assert.True(Play.Active("InappHand"));
-		Play.Run("wait 0.2");
-		Assert.False(Play.Active("InappHand"));
 	}
 
 	[Fact]

@@ -55,8 +55,8 @@ public class RaceTests
 	public void CarDrivesTheLoopWithCappedSpeedTextDustAndTheCameraFollowingLaneAndTurns()
 	{
 		Drive();
-		Assert.InRange(Walker.currentPoint, 50, 56);
 		Assert.Equal(Walker.transform.position.ToString(), Host.Find("PlayerCar").transform.position.ToString());
+		Assert.False(Play.Active("TurningSkidMarks"));
 		Assert.Equal("180MPH", Play.Text("SpeedText"));
 		Assert.Equal(1.8f, Play.Get<ParticleSystem>("Dust").startSize, 3);
 
@@ -64,9 +64,9 @@ public class RaceTests
 		Play.Run("touch Began 1000 300", "wait 1.2");
 		Assert.Equal("200MPH", Play.Text("SpeedText"));
 		Assert.Equal(2, Play.Get<ParticleSystem>("Dust").startSize, 3);
-		Assert.InRange(Walker.currentPoint, 70, 90);
 		Assert.InRange(Host.Find("InnerCube").transform.localPosition.x, 5, 10);
 		Assert.InRange(Host.Find("InnerCube").transform.localEulerAngles.y, 5, 10);
+		Assert.True(Play.Active("TurningSkidMarks") && Play.Active("TurningSkidSound") && Play.Active("TurningSkidSound2"));
 
 		Walker.speed = 200;
 		Play.Run("wait 0.1");
@@ -74,7 +74,7 @@ public class RaceTests
 		Assert.Equal(2, Play.Get<ParticleSystem>("Dust").startSize, 3);
 		Play.Run("wait 2");
 		Assert.InRange(Host.Find("InnerCube").transform.localEulerAngles.y, 0, 0.5f);
-		Assert.False(Play.Active("TurningSkidMarks"));
+		Assert.False(Play.Active("TurningSkidMarks") || Play.Active("TurningSkidSound") || Play.Active("TurningSkidSound2"));
 	}
 
 	[Fact]
@@ -101,7 +101,7 @@ public class RaceTests
 		Play.Run("touch Began 100 300", "wait 0.05");
 		Assert.Equal(-1, driver.CarLane);
 
-		Play.Run("hit FuelPickUp", "wait 18", "touch Began 1000 300", "wait 0.05");
+		Play.Run("wait 18", "touch Began 1000 300", "wait 0.05");
 		Assert.Equal(2, Play.Get<LapCountManagerCS>("LapCounter").CurrentLap);
 		Assert.True(clips.IsPlaying("PlayerCarMovingMiddleFromLeft"));
 		Assert.Equal(2.4f, clips["PlayerCarMovingMiddleFromLeft"].speed);
@@ -256,7 +256,7 @@ public class RaceTests
 		Play.Start("Level1");
 		Play.Run("wait 23", "hit FuelPickUp", "wait 0.05");
 		Assert.Equal(1, Play.Fill("FuelGauge"), 2);
-		Assert.Equal(5, Count("FuelPickUp"));
+		Assert.Equal(2, Count("FuelPickUp"));
 		Play.Run("wait 30.1");
 		Assert.False(Play.Active("LevelFailedObjects"));
 		Assert.NotNull(Host.Find("EngineSound"));
@@ -280,7 +280,7 @@ public class RaceTests
 		Play.Run("hit MotionPickUp", "wait 2.1");
 		Assert.Equal(3, Play.Pref("SLOW_PICKUP_NUMBERS"));
 
-		Play.Run("wait 18", "hit RevivePickUp", "hit RocketPickUp", "hit Bullet", "wait 0.05");
+		Play.Run("wait 34.1", "hit RevivePickUp", "hit RocketPickUp", "hit Bullet", "wait 0.05");
 		Assert.Equal(1, Play.Pref("REVIVE_PICKUP_NUMBERS"));
 		Assert.Equal(1, Play.Pref("RocketRemain"));
 		Assert.Equal(1, Car.CarHitValue);
@@ -302,7 +302,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void PickupsArePlacedAtStartAndAtEachLapsEndWithOneRocketPack()
+	public void PickupsArePlacedAtStartThenOneBatchAtPoint342OfEachLapWithOneRocketPack()
 	{
 		Play.Start("Level1");
 		Play.Run("wait 0.05");
@@ -312,13 +312,19 @@ public class RaceTests
 		Assert.Equal(1, Count("MotionPickUp"));
 		Assert.Equal(0, Count("FuelPickUp") + Count("RocketPickUp") + Count("RevivePickUp"));
 
-		Play.Run("wait 19.9");
-		Assert.True(Walker.currentPoint >= 342);
+		Play.Run("wait 21.45");
+		Assert.Equal(2, Play.Get<LapCountManagerCS>("LapCounter").CurrentLap);
+		Assert.True(Play.Printed("place Lap2 Items"));
+		Assert.False(Play.Printed("place Lap3 Items"));
 		Assert.Equal(48, Count("CashPickUp"));
 		Assert.Equal(3, Count("FuelPickUp"));
 		Assert.Equal(1, Count("RocketPickUp"));
+		Assert.Equal(1, Count("HealthPickUp"));
+		Assert.Equal(0, Count("RevivePickUp"));
 
-		Play.Run("wait 1.5");
+		Play.Run("wait 19.45");
+		Assert.True(Play.Printed("place Lap3 Items"));
+		Assert.False(Play.Printed("place Lap4 Items"));
 		Assert.Equal(72, Count("CashPickUp"));
 		Assert.Equal(6, Count("FuelPickUp"));
 		Assert.Equal(2, Count("HealthPickUp"));

@@ -1,5 +1,7 @@
 // Stand-in for the HOTween waypoint mover (not served by any registry): walks its object along the
-// children of Path, round and round, at speed units per second of scaled time.
+// children of Path, round and round, at speed units per second of scaled time, sending each point's
+// path event message to its receiver when the point is reached.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class hoMove : MonoBehaviour
@@ -8,6 +10,8 @@ public class hoMove : MonoBehaviour
 	/// <summary>Index of the last point reached.</summary>
 	public int currentPoint;
 	public Transform Path;
+	/// <summary>Path events: the point index, the object that receives the message, and the message.</summary>
+	public List<(int Point, GameObject Receiver, string Message)> Events = new List<(int Point, GameObject Receiver, string Message)>();
 
 	void Update()
 	{
@@ -25,6 +29,7 @@ public class hoMove : MonoBehaviour
 			transform.position = Path.GetChild(next).position;
 			currentPoint = next;
 			step -= distance;
+			foreach (var pathEvent in Events) if (pathEvent.Point == next) pathEvent.Receiver.SendMessage(pathEvent.Message);
 		}
 	}
 }

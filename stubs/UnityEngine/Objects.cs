@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's object model (no engine can be had here): game objects, components,
 // transforms and the script life cycle, with only the members the game's scripts use.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,16 +16,16 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			var copy = Host.Copy((original as GameObject) ?? (original as Component).gameObject, null);
+			var copy = Host.Copy(original as GameObject, null);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			Host.Enliven(copy);
-			return original is GameObject ? copy as T : copy.GetComponent(original.GetType()) as T;
+			return copy as T;
 		}
 
 		public static void Destroy(Object obj, float t = 0)
 		{
-			var go = (obj as GameObject) ?? (obj as Component)?.gameObject;
+			var go = obj as GameObject;
 			if (go != null) Host.destroys.Add((go, Time.time + t));
 		}
 
@@ -64,7 +63,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
-		internal Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -101,7 +99,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	}
 

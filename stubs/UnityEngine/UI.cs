@@ -57,10 +57,6 @@ namespace UnityEngine.UI
 			set { bar = value; bar.rect = this; }
 		}
 
-		public float horizontalNormalizedPosition
-		{
-			get => bar.value;
-			set => bar.value = value;
-		}
+		public float horizontalNormalizedPosition => bar.value;
 	}
 }
