@@ -445,6 +445,7 @@ public class CollisionDetectorCS : MonoBehaviour {
 			print("Revive PickUp");
 			PlayerPrefs.SetInt("REVIVE_PICKUP_NUMBERS",PlayerPrefs.GetInt("REVIVE_PICKUP_NUMBERS",0)+1);	
 			if(PlayerPrefs.GetInt("SOUND",0)==1){
+				RevivePickupSound.active=false;
 				RevivePickupSound.active=true;
 					
 			}
@@ -455,6 +456,7 @@ public class CollisionDetectorCS : MonoBehaviour {
 			print("Revive PickUp");
 			PlayerPrefs.SetInt("RocketRemain",PlayerPrefs.GetInt("RocketRemain",0)+1);	
 			if(PlayerPrefs.GetInt("SOUND",0)==1){
+				RevivePickupSound.active=false;
 				RevivePickupSound.active=true;
 					
 			}

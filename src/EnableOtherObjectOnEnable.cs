@@ -12,8 +12,6 @@ public class EnableOtherObjectOnEnable : MonoBehaviour {
 
 	void OnEnable()
 	{
-		// Each enable queues its own call, so quick enable and disable cycles can leave several
-		// pending calls.
 		Invoke ("EnObject", DelayTime);
 	}
 
@@ -24,7 +22,9 @@ public class EnableOtherObjectOnEnable : MonoBehaviour {
 
 	void OnDisable()
 	{
-		// Invoke with zero delay runs on a later frame, not inside OnDisable.
+		// A pending enable is cancelled, so the other object stays off. Invoke with zero delay runs
+		// on a later frame, not inside OnDisable.
+		CancelInvoke ();
 		Invoke ("DisObject", 0);
 	}
 

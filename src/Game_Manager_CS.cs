@@ -89,21 +89,21 @@ public class Game_Manager_CS : MonoBehaviour {
 		
 		if (!wController) 
 		{
-			wController = GameObject.FindGameObjectWithTag("HeadPart").GetComponent<WeaponController>(); 
+			wController = GameObject.FindGameObjectWithTag("HeadPart")?.GetComponent<WeaponController>(); 
 		}
 		
 		if (!boostParticlesR) 
 		{
 			boostParticlesR = GameObject.FindGameObjectWithTag("BoostPartclesR");
-			// The particles are hidden right after lookup; once assigned, the field is no longer
-			// null and the lookup stops.
-			boostParticlesR.SetActive(false);
+			// The particles are hidden right after lookup, when found; once assigned, the field is
+			// no longer null and the lookup stops.
+			boostParticlesR?.SetActive(false);
 		}
 		
 		if (!boostParticlesL) 
 		{
 			boostParticlesL = GameObject.FindGameObjectWithTag("BoostPartclesL");
-			boostParticlesL.SetActive(false);
+			boostParticlesL?.SetActive(false);
 		}
 		
 		if (Input.GetKeyDown (KeyCode.Escape)) 

@@ -248,13 +248,16 @@ public class Game_Manager_Main_Menu_New : MonoBehaviour
 		else if (rewardBasedVideo.IsLoaded()) {
 			GameObject.Find("adMob").GetComponent<GoogleMobileAdsDemoScript>().ShowRewardBasedVideo();
 			GameObject.Find("adMob").GetComponent<GoogleMobileAdsDemoScript>().RequestRewardBasedVideo();
-			// These handlers are added again on every call that reaches this branch, so a reward
-			// after several calls runs the unlock handler once per subscription.
+			// Each handler is taken off before it is added, so it stays subscribed once however often
+			// this branch runs; OnDestroy takes them off the shared ad object.
+			rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewardedForRobots;
 			rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewardedForRobots;
+			rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStartedForRobots;
 			rewardBasedVideo.OnAdStarted += HandleRewardBasedVideoStartedForRobots;
+			rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoadForRobots;
 			rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoadForRobots;
 			// rewardedVideoStarted is read right after the show call, before OnAdStarted can have
-			// set it on this call, so it reflects earlier plays.
+			// set it on this call, so the sorry text may show; the start handler hides it.
 			if (rewardedVideoStarted == true)
 			{
 
@@ -277,6 +280,14 @@ public class Game_Manager_Main_Menu_New : MonoBehaviour
 	private void HandleRewardBasedVideoStartedForRobots(object sender, EventArgs args) 
 	{
 		rewardedVideoStarted = true;
+		sorryText2.SetActive (false);
+	}
+
+	private void OnDestroy()
+	{
+		RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewardedForRobots;
+		RewardBasedVideoAd.Instance.OnAdStarted -= HandleRewardBasedVideoStartedForRobots;
+		RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoadForRobots;
 	}
 	
 	/// <summary>

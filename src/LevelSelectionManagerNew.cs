@@ -140,13 +140,18 @@ public class LevelSelectionManagerNew : MonoBehaviour {
 
 
 			GameObject.Find("adMob").GetComponent<GoogleMobileAdsDemoScript>().RequestRewardBasedVideo();
-			// These handlers are added on every call that reaches this branch, so repeated calls
-			// add them again and one reward can run the handler more than once.
+			// Each handler is taken off before it is added, so it stays subscribed once however often
+			// this branch runs; OnDestroy takes them off the shared ad object.
+			this.rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewardedForLevels;
 			this.rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewardedForLevels;
 
+			this.rewardBasedVideo.OnAdStarted -= this.HandleRewardBasedVideoStartedForLevels;
 			this.rewardBasedVideo.OnAdStarted += this.HandleRewardBasedVideoStartedForLevels;
 
+			this.rewardBasedVideo.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoadForLevels;
 			this.rewardBasedVideo.OnAdFailedToLoad += this.HandleRewardBasedVideoFailedToLoadForLevels;
+			// The started flag is read before this call's start event can set it, so the sorry
+			// text may show; the start handler hides it.
 			if(Game_Manager_Main_Menu_New.rewardedVideoStarted){
 			}else{
 				sorryText.SetActive(true);
@@ -173,7 +178,14 @@ public class LevelSelectionManagerNew : MonoBehaviour {
 	void HandleRewardBasedVideoStartedForLevels(object sender, System.EventArgs args)
     {
         Game_Manager_Main_Menu_New.rewardedVideoStarted=true;
+        sorryText.SetActive(false);
     }
+
+	void OnDestroy(){
+		RewardBasedVideoAd.Instance.OnAdRewarded -= this.HandleRewardBasedVideoRewardedForLevels;
+		RewardBasedVideoAd.Instance.OnAdStarted -= this.HandleRewardBasedVideoStartedForLevels;
+		RewardBasedVideoAd.Instance.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoadForLevels;
+	}
 	
 	void HandleRewardBasedVideoRewardedForLevels(object sender, Reward args) {  
     	 // The started flag is cleared five seconds after the reward.

@@ -172,9 +172,9 @@ public class PickUpsManagerLevel2 : MonoBehaviour {
 		int i2 = UnityEngine.Random.Range (1, 4);
 		switch (i2) {
 		case 1:
-			InstantiateCashPackOnRightLane (98, 98);
-			InstantiateCashPackOnRightLane (99, 99);
-			InstantiateCashPackOnRightLane (100, 100);
+			InstantiateCashPackOnRightLane (138, 138);
+			InstantiateCashPackOnRightLane (139, 139);
+			InstantiateCashPackOnRightLane (140, 140);
 			break;
 		case 2:
 			InstantiateCashPackOnCenterLane (138, 138);

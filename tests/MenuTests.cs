@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
@@ -175,6 +176,14 @@ public class MenuTests
 		Assert.True(Play.Printed("Google rewarded video"));
 		Assert.Equal(1, Play.Pref("IS_BIKE3_LOCKED"));
 		Assert.Equal(3, Play.Pref("OPPONENT_CAR"));
+
+		// A second Google play unlocks once, and a menu that is gone unlocks nothing more.
+		Play.Run("wait 0.6", "click MenuManager OnRightNavigatonButtonClicked", "click MenuManager PlayRewardedVideoForRobots", "wait 0.05");
+		Assert.Single(Regex.Matches(Play.Output.ToString(), "purchase bike4"));
+		Play.Run("wait 0.6", "click MenuManager OnRightNavigatonButtonClicked", "click MenuManager Next", "wait 0.6", "key Escape", "wait 0.3");
+		Advertisement.Ready = false;
+		Play.Run("click MenuManager PlayRewardedVideoForRobots", "wait 0.05");
+		Assert.Equal(0, Play.Pref("IS_BIKE5_LOCKED"));
 	}
 
 	[Fact]

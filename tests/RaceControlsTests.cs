@@ -14,7 +14,10 @@ public class RaceControlsTests
 	[Fact]
 	public void PauseStopsTimeByButtonOrEscapeWithOneInterstitialAndResumeKeepsTheSlowMotionRules()
 	{
-		Drive();
+		// Parts that have not spawned yet leave the rest of the manager's Update running.
+		Play.Start("Level2");
+		foreach (var part in new[] { "HeadPart", "BoostParticlesR", "BoostParticlesL" }) Host.Find(part).tag = "Untagged";
+		Play.Run("wait 3.1");
 		Play.Run("click GameManager ShowPauseScreenObjects", "wait 0.05");
 		Assert.True(Play.Active("PauseScreenObjects"));
 		Assert.Equal(0, Time.timeScale);

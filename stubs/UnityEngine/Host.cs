@@ -147,7 +147,7 @@ namespace UnityEngine
 				foreach (var c in g.components)
 				{
 					c.destroyed = true;
-					if (c is MonoBehaviour m) { Refresh(m); scripts.Remove(m); invokes.RemoveAll(i => i.owner == m); }
+					if (c is MonoBehaviour m) { Refresh(m); if (m.awake) Call(m, "OnDestroy"); scripts.Remove(m); invokes.RemoveAll(i => i.owner == m); }
 				}
 			}
 			go.transform.parent = null;
